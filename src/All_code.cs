@@ -392,7 +392,7 @@ public class MenuCreator : MonoBehaviour
 											}
 
 											GameManager.inlevel = page;
-											GameManager.inlevel = int.Parse(gesture.pickObject.name);
+											GameManager.inlevel = int.Parse(gesture.pickObject.name) - 1;
 											Application.LoadLevel("level" + gesture.pickObject.name);
 										}
 									}
@@ -577,10 +577,10 @@ public class Pad : MonoBehaviour
 				Menuend.SetActive(!Menuend.activeSelf);
 				Menucontrol.SetActive(!Menucontrol.activeSelf);
 				if (Time.timeScale == 1) {
-					Time.timeScale = 1;
+					Time.timeScale = 0;
 				}
 				else {
-					Time.timeScale = 0;
+					Time.timeScale = 1;
 				}
 			}
 		}

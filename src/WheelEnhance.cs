@@ -68,7 +68,7 @@ public class WheelEnhance : MonoBehaviour
     /// <summary>
     /// Builds this wheel's own material, so friction changes affect no other collider.
     /// </summary>
-    public new virtual void Main()
+    public new virtual void Awake()
     {
         mat = new PhysicMaterial();
         // The second friction set acts along local right, the wheel's sideways axis.

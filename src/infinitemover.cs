@@ -217,9 +217,7 @@ public class infinitemover : MonoBehaviour
 					
 					placeHolder.transform.parent = map.transform;
 					
-					// Lane 5 cars are tagged EditorOnly, not Voiture, so anything that looks for
-					// Voiture skips them, and Unity strips EditorOnly objects from builds.
-					placeHolder.tag = "EditorOnly";
+					placeHolder.tag = "Voiture";
 				}
 			}
 			else if(choix == 6)
