@@ -101,7 +101,7 @@ namespace UnityEngine
 			set => this = Euler(value);
 		}
 
-		static float Degrees(float radians) => ((radians * Mathf.Rad2Deg) % 360 + 360) % 360;
+		static float Degrees(float radians) => ((float)Math.Round(radians * Mathf.Rad2Deg, 4) % 360 + 360) % 360;
 
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
