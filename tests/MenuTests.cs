@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -78,34 +79,26 @@ public class MenuTests
 	public void J2_options_swap_the_menus_and_follow_their_settings()
 	{
 		Menu("CarSelect");
-		Assert.False(Shows("OptionMenu"));
-		Scenes.Touch("Option");
-		Assert.False(Shows("BaseMenu"));
-		Assert.True(Shows("OptionMenu"));
-		Scenes.Touch("Control");
-		Scenes.Touch("Quality");
-		Scenes.Touch("Sound");
-		Assert.Equal((2, 1, false, 0f), (GameManager.controltype, GameManager.Quality, GameManager.Sound, AudioListener.volume));
-		Assert.Equal("Control: Sensor", Scenes.Shown("Control"));
-		Assert.Equal("Quality: Off", Scenes.Shown("Quality"));
-		Assert.Equal("Sound: OFF", Scenes.Shown("Sound"));
-
-		// The menu opens with the texts of the settings in force.
-		Scenes.Open("CarSelect");
-		Engine.Frame();
-		Scenes.Touch("Option");
-		Assert.Equal("Control: Sensor", Scenes.Shown("Control"));
-		Assert.Equal("Quality: Off", Scenes.Shown("Quality"));
-		Assert.Equal("Sound: OFF", Scenes.Shown("Sound"));
-		Scenes.Touch("Control");
-		Scenes.Touch("Quality");
-		Scenes.Touch("Sound");
-		Assert.Equal((1, 2, true, 1f), (GameManager.controltype, GameManager.Quality, GameManager.Sound, AudioListener.volume));
-		Assert.Equal("Control: Touch", Scenes.Shown("Control"));
-		Assert.Equal("Quality: Full", Scenes.Shown("Quality"));
-		Assert.Equal("Sound: ON", Scenes.Shown("Sound"));
-		Scenes.Touch("Option");
-		Assert.True(Shows("BaseMenu"));
+		string[] options = { "Control", "Quality", "Sound" };
+		foreach (var (settings, texts) in new[] {
+			((2, 1, false, 0f), new[] { "Control: Sensor", "Quality: Off", "Sound: OFF" }),
+			((1, 2, true, 1f), new[] { "Control: Touch", "Quality: Full", "Sound: ON" }) }) {
+			Assert.False(Shows("OptionMenu"));
+			Scenes.Touch("Option");
+			Assert.False(Shows("BaseMenu"));
+			foreach (string option in options) {
+				Scenes.Touch(option);
+			}
+			Assert.Equal(settings, (GameManager.controltype, GameManager.Quality, GameManager.Sound, AudioListener.volume));
+			Assert.Equal(texts, options.Select(Scenes.Shown));
+			// The menu opens again with the texts of the settings in force.
+			Scenes.Open("CarSelect");
+			Engine.Frame();
+			Scenes.Touch("Option");
+			Assert.Equal(texts, options.Select(Scenes.Shown));
+			Scenes.Touch("Option");
+			Assert.True(Shows("BaseMenu"));
+		}
 	}
 
 	[Fact]
