@@ -130,7 +130,7 @@ public class MenuTests
 	[Fact]
 	public void A_level_page_is_bought()
 	{
-		MenuCreator menu = Menu("LevelSelect");
+		Menu("LevelSelect");
 		GameManager.money = 2500;
 		Scenes.Swipe(Gesture.SwipeDirection.Left);
 		Engine.Run(1);
