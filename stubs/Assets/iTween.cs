@@ -22,18 +22,16 @@ public class iTween : MonoBehaviour
 	{
 		iTween tween = target.AddComponent<iTween>();
 		tween.from = target.transform.position;
-		tween.to = new Vector3(Get(args, "x", tween.from.x), Get(args, "y", tween.from.y), Get(args, "z", tween.from.z));
-		tween.delay = Get(args, "delay", 0);
-		tween.time = Get(args, "time", 1);
+		tween.to = new Vector3(Convert.ToSingle(args["x"]), Convert.ToSingle(args["y"]), Convert.ToSingle(args["z"]));
+		tween.delay = Convert.ToSingle(args["delay"]);
+		tween.time = Convert.ToSingle(args["time"]);
 	}
-
-	static float Get(Hashtable args, string key, float otherwise) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : otherwise;
 
 	void Update()
 	{
 		elapsed += Time.deltaTime;
 		if (elapsed >= delay) {
-			float done = time > 0 ? (elapsed - delay) / time : 1;
+			float done = (elapsed - delay) / time;
 			transform.position = Vector3.Lerp(from, to, done);
 			if (done >= 1) {
 				Destroy(this);

@@ -12,7 +12,7 @@ namespace UnityEngine
 		// The frame's time, scaled by timeScale.
 		public static float deltaTime { get; internal set; }
 
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 
 		public static float timeScale { get; set; } = 1;
 	}
