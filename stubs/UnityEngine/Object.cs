@@ -169,11 +169,9 @@ namespace UnityEngine
 
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
