@@ -445,6 +445,7 @@ public class Pad : MonoBehaviour
 	public EasyFontTextMesh BestScore;
 	public EasyFontTextMesh StartInfo;
 	public bool Ready;
+	public bool ended;
 	public float centreAngleOffset = 0;
 	public bool forward = true;
 	public float fullTiltAngle = 25;
@@ -495,6 +496,11 @@ public class Pad : MonoBehaviour
 
 	public virtual void crash()
 	{
+		// The round ends once: a later call, on a frame still crashing or fallen, does nothing.
+		if (ended) {
+			return;
+		}
+		ended = true;
 		CancelInvoke("ontime");
 		// Only a higher score replaces the stored best, but the whole score is always added to
 		// money.
@@ -560,8 +566,7 @@ public class Pad : MonoBehaviour
 			horizontal = horizontalAnalogue;
 		}
 
-		// crash() is called again on every frame while crashing stays true, so each frame adds the
-		// score to money again and saves.
+		// crash() is called on every frame while crashing stays true; it ends the round once.
 		if (vehicule != null && vehicule.crashing == back) {
 			crash();
 		}
@@ -700,6 +705,8 @@ public class Pad : MonoBehaviour
 							else {
 								if (buttonName == "next") {
 									Instantiate(Resources.Load("Show"), Vector3.zero, Quaternion.identity);
+									// Time.timeScale survives a level load; the pause menu leaves it at 0.
+									Time.timeScale = 1;
 									// Loading the current scene again restarts the round from the
 									// beginning.
 									Application.LoadLevel(Application.loadedLevelName);
@@ -707,6 +714,7 @@ public class Pad : MonoBehaviour
 								else {
 									if (buttonName == "back") {
 										Instantiate(Resources.Load("Show"), Vector3.zero, Quaternion.identity);
+										Time.timeScale = 1;
 										Application.LoadLevel("Menu");
 									}
 								}

@@ -291,8 +291,8 @@ public class ControlScript : MonoBehaviour
 				Time.timeScale = (float) 1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
-		// Written as a negation, so a NaN height also counts as fallen. pad.crash() is called
-		// again on every frame the vehicle stays below fallLimit.
+		// Written as a negation, so a NaN height also counts as fallen. pad.crash() ends the
+		// round once, however many frames the vehicle stays below fallLimit.
 		if (((bool) newVehicle) && !(newVehicle.transform.position.y >= fallLimit))
 			{
 				pad.crash();

@@ -64,6 +64,12 @@ public class RoundTests
 		Assert.False(pad.Menuend.activeSelf);
 		Engine.Run(2);
 		Assert.True(pad.time < time);
+		Input.PressKey(KeyCode.Escape);
+		Engine.Frame();
+		Release("next");
+		Engine.Run(1.05f);
+		Assert.Equal((1f, "3"), (Time.timeScale, Scenes.Shown("StartInfo")));
+		Assert.True(Shows("Car"));
 	}
 
 	[Fact]
@@ -208,8 +214,9 @@ public class RoundTests
 		Fresh();
 		Pad pad = Round();
 		GameObject.Find("Car").transform.position = new Vector3(0, -301, 0);
-		Engine.Frame();
+		Engine.Run(1);
 		Assert.True(pad.Menuend.activeSelf);
+		Assert.Equal(100, GameManager.money);
 		Time.timeScale = 0.5f;
 		Input.SetButton("Restart", true);
 		Engine.Frame();
@@ -227,7 +234,8 @@ public class RoundTests
 		Engine.Frame();
 		Assert.False(pad.vehicule.crashing || pad.Menuend.activeSelf);
 		car.SendMessage("OnCollisionEnter", new Collision { gameObject = new GameObject("auto") { tag = "Voiture" } });
-		Engine.Frame();
+		Engine.Run(1);
 		Assert.True(pad.vehicule.crashing && pad.Menuend.activeSelf);
+		Assert.Equal(100, GameManager.money);
 	}
 }
