@@ -371,8 +371,9 @@ public class MenuCreator : MonoBehaviour
 													Destroy(money.gameObject);
 													Destroy(buy.gameObject);
 													Destroy(cost.gameObject);
-													GameManager.inlevel = int.Parse(gesture.pickObject.name);
-													GameManager.inlevel = int.Parse(gesture.pickObject.name);
+													// Start plays the first level of the page: each page holds 10 levels.
+													GameManager.inlevel = page * 10;
+													Application.LoadLevel("level" + (GameManager.inlevel + 1));
 												}
 											}
 										}

@@ -128,7 +128,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void A_level_page_is_bought()
+	public void A_level_page_is_bought_and_Start_plays_its_first_level()
 	{
 		Menu("LevelSelect");
 		GameManager.money = 2500;
@@ -141,5 +141,8 @@ public class MenuTests
 		Assert.Equal((500, 0), (GameManager.money, GameManager.igotlvl[1]));
 		Assert.True(Shows("Start"));
 		Assert.False(Shows("cost"));
+		Scenes.Touch("Start");
+		Engine.Frame();
+		Assert.Equal((10, "level11"), (GameManager.inlevel, Application.loadedLevelName));
 	}
 }
