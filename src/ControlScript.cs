@@ -280,10 +280,11 @@ public class ControlScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Milliseconds of game time for this frame, scaled by Time.timeScale, so a 16.7 ms frame
-		// at timeScale 0.5 gives 8.35. frameDelta below keeps the unscaled value.
-		delta = (Time.deltaTime * 1000) * Time.timeScale;
-		frameDelta = Time.deltaTime * 1000;
+		// Milliseconds of game time for this frame: Time.deltaTime is already scaled by
+		// Time.timeScale, so a 16.7 ms frame at timeScale 0.5 gives 8.35. frameDelta below keeps
+		// the unscaled value.
+		delta = Time.deltaTime * 1000;
+		frameDelta = Time.unscaledDeltaTime * 1000;
 		if (Input.GetButtonDown(restartButton))
 			{
 				// Time.timeScale is global and survives a level load, so it is reset first or the

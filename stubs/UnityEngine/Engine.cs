@@ -75,7 +75,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			Time.deltaTime = Time.timeScale / 60f;
+			Time.unscaledDeltaTime = 1 / 60f;
+			Time.deltaTime = Time.timeScale * Time.unscaledDeltaTime;
 			time += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours()) {
 				if (!b.started && Live(b)) {

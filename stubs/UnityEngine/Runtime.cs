@@ -12,6 +12,8 @@ namespace UnityEngine
 		// The frame's time, scaled by timeScale.
 		public static float deltaTime { get; internal set; }
 
+		public static float unscaledDeltaTime { get; internal set; }
+
 		public static float fixedDeltaTime { get; } = 0.02f;
 
 		public static float timeScale { get; set; } = 1;
