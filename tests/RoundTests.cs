@@ -220,6 +220,8 @@ public class RoundTests
 		Time.timeScale = 0.5f;
 		Input.SetButton("Restart", true);
 		Engine.Frame();
+		// That frame's game time, in ms, at half speed.
+		Assert.Equal(1000 / 120f, ControlScript.delta, 3);
 		Assert.False(pad);
 		Assert.Equal((1f, "level1"), (Time.timeScale, Application.loadedLevelName));
 	}
