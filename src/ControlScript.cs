@@ -1,4 +1,4 @@
-using UnityEngine; using Boo.Lang.Runtime; using System.Collections; using System;
+using UnityEngine; using System.Collections; using System;
 using System.Runtime.CompilerServices;
 
 
@@ -383,7 +383,7 @@ public class ControlScript : MonoBehaviour
 					{
 						automaticShift = !automaticShift;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), RuntimeServices.op_Addition("Boost Type: ", boostType.ToString())))
+				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), "Boost Type: " + boostType))
 					{
 						// Cycles through 0, 1, 2, 3, 4 and then back to 0.
 						boostType = boostType >= 4 ? 0 : boostType + 1;
