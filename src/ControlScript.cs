@@ -1,5 +1,4 @@
 using UnityEngine; using System.Collections; using System;
-using System.Runtime.CompilerServices;
 
 
 /// <summary>
@@ -27,7 +26,7 @@ public class ControlScript : MonoBehaviour
 	/// <summary>
 	/// -1 means no vehicle has been picked from the menu yet.
 	/// </summary>
-	private int vehicleIndex = (int) (-1);
+	private int vehicleIndex = -1;
 
 	private GameObject newVehicle;
 
@@ -39,7 +38,7 @@ public class ControlScript : MonoBehaviour
 	/// <summary>
 	/// Used only by the menu spawn. The delayed spawn uses the START object instead.
 	/// </summary>
-	public Vector3 spawnPointSet = new Vector3((float) 0, (float) 7, (float) 0);
+	public Vector3 spawnPointSet = new Vector3(0, 7, 0);
 
 	[NonSerializedAttribute]
 	public static Vector3 spawnRot;
@@ -53,16 +52,16 @@ public class ControlScript : MonoBehaviour
 
 	public GameObject title;
 
-	private bool automaticShift = (bool) true;
+	private bool automaticShift = true;
 
-	private int boostType = (int) 0;
+	private int boostType = 0;
 
-	public bool useMetricUnits = (bool) false;
+	public bool useMetricUnits = false;
 
 	[NonSerializedAttribute]
 	public static bool metricUnits;
 
-	public bool setBoostPower = (bool) true;
+	public bool setBoostPower = true;
 
 	public Transform hud;
 
@@ -74,7 +73,7 @@ public class ControlScript : MonoBehaviour
 	/// <summary>
 	/// World height below which the spawned vehicle is reported as crashed.
 	/// </summary>
-	public float fallLimit = (float) -300;
+	public float fallLimit = -300;
 
 	[NonSerializedAttribute]
 	public static Transform tireMark;
@@ -82,19 +81,19 @@ public class ControlScript : MonoBehaviour
 	public Transform tireMarkObject;
 
 	[NonSerializedAttribute]
-	public static int tireMarkLength = (int) 0;
+	public static int tireMarkLength = 0;
 
-	public int tireMarkLengthSet = (int) 100;
-
-	[NonSerializedAttribute]
-	public static int tireMarkQuality = (int) 0;
-
-	public int tireMarkQualitySet = (int) 10;
+	public int tireMarkLengthSet = 100;
 
 	[NonSerializedAttribute]
-	public static int tireMarkTime = (int) 0;
+	public static int tireMarkQuality = 0;
 
-	public int tireMarkTimeSet = (int) 10000;
+	public int tireMarkQualitySet = 10;
+
+	[NonSerializedAttribute]
+	public static int tireMarkTime = 0;
+
+	public int tireMarkTimeSet = 10000;
 
 	/// <summary>
 	/// All of these static names are copied from the instance fields in Start, and they stay null
@@ -224,8 +223,8 @@ public class ControlScript : MonoBehaviour
 		tireMarkLength = tireMarkLengthSet;
 		tireMarkQuality = tireMarkQualitySet;
 		tireMarkTime = tireMarkTimeSet;
-		// The bool cast is Unity's null check, which is also false for a destroyed object.
-		if (noMenu && ((bool) title))
+		// title as a bool is Unity's null check, which is also false for a destroyed object.
+		if (noMenu && title)
 			{
 				title.SetActive(false);
 			}
@@ -236,14 +235,14 @@ public class ControlScript : MonoBehaviour
 
 	public virtual IEnumerator wait()
 	{
-		yield return new WaitForSeconds((float) 0.15);
+		yield return new WaitForSeconds(0.15f);
 		// GameManager.incar must be a valid index into vehicles, or this throws and nothing is
 		// spawned.
-		vehicle = (GameObject) vehicles[GameManager.incar];
+		vehicle = vehicles[GameManager.incar];
 		// The scene needs an object named "START". Without one, Find returns null and the next
 		// line throws.
-		GameObject STARTPOS = (GameObject) GameObject.Find("START");
-		newVehicle = (GameObject) Instantiate(vehicle, STARTPOS.transform.position, STARTPOS.transform.rotation);
+		GameObject startPos = GameObject.Find("START");
+		newVehicle = (GameObject) Instantiate(vehicle, startPos.transform.position, startPos.transform.rotation);
 		((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).autoShift = automaticShift;
 		((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostType = boostType;
 		// Replaces Unity's "(Clone)" name, so the spawned object has the same name whichever
@@ -255,22 +254,22 @@ public class ControlScript : MonoBehaviour
 				// example, a burn rate of 2 becomes 5 here, while 7 stays 7.
 				if (boostType == 2)
 					{
-						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 5, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
-						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max((float) 0.8, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
+						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(5, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max(0.8f, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
 					}
 				if (boostType == 3)
 					{
-						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
 					}
 				if (boostType == 4)
 					{
-						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
-						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max((float) 2, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
+						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+						((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max(2, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
 					}
 			}
 		((CameraScript) cam.GetComponent(typeof(CameraScript))).target = newVehicle.transform;
 		((CameraScript) cam.GetComponent(typeof(CameraScript))).Start();
-		if (((bool) hud) && !noHud)
+		if (hud && !noHud)
 			{
 				hud.gameObject.SetActive(true);
 				((HUDScript) hud.GetComponent(typeof(HUDScript))).target = newVehicle.transform;
@@ -289,18 +288,18 @@ public class ControlScript : MonoBehaviour
 			{
 				// Time.timeScale is global and survives a level load, so it is reset first or the
 				// reloaded level would keep any slow motion.
-				Time.timeScale = (float) 1;
+				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		// Written as a negation, so a NaN height also counts as fallen. pad.crash() ends the
 		// round once, however many frames the vehicle stays below fallLimit.
-		if (((bool) newVehicle) && !(newVehicle.transform.position.y >= fallLimit))
+		if (newVehicle && !(newVehicle.transform.position.y >= fallLimit))
 			{
 				pad.crash();
 			}
 		// Used when the menu is off and the camera got its target elsewhere. Once the HUD is
 		// active, activeSelf stops this from running again.
-		if ((((bool) hud) && noMenu && !noHud) && (!hud.gameObject.activeSelf && ((bool) ((CameraScript) cam.GetComponent(typeof(CameraScript))).target)))
+		if ((hud && noMenu && !noHud) && (!hud.gameObject.activeSelf && ((CameraScript) cam.GetComponent(typeof(CameraScript))).target))
 			{
 				hud.gameObject.SetActive(true);
 				((HUDScript) hud.GetComponent(typeof(HUDScript))).target = ((CameraScript) cam.GetComponent(typeof(CameraScript))).target;
@@ -319,82 +318,82 @@ public class ControlScript : MonoBehaviour
 	{
 		// wait() also assigns vehicle, so this menu only draws until that coroutine spawns its
 		// vehicle 0.15 s after Start.
-		if (!((bool) vehicle) && !noMenu)
+		if (!vehicle && !noMenu)
 			{
-				if (((bool) title))
+				if (title)
 					{
 						title.SetActive(true);
 					}
 				// Only .x of the first size vector and .y of the second are used, so each button
 				// is 0.1 of the screen width and 0.05 of the screen height.
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.3))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.3))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "RWD Car") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.3f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.3f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "RWD Car") && !vehicle)
 					{
-						vehicleIndex = (int) 0;
+						vehicleIndex = 0;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.4))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.4))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "FWD Car") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.4f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.4f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "FWD Car") && !vehicle)
 					{
-						vehicleIndex = (int) 1;
+						vehicleIndex = 1;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.5))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.5))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Bike") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.5f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.5f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Bike") && !vehicle)
 					{
-						vehicleIndex = (int) 2;
+						vehicleIndex = 2;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.6))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.6))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "MonoWheel") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.6f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.6f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "MonoWheel") && !vehicle)
 					{
-						vehicleIndex = (int) 3;
+						vehicleIndex = 3;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.7))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.7))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "4WD Truck") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.7f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.7f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "4WD Truck") && !vehicle)
 					{
-						vehicleIndex = (int) 4;
+						vehicleIndex = 4;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.8))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.35, (float) 0.8))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Limousine") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.8f)).x, ViewportUtility.NormalViewPos(new Vector2(0.35f, 0.8f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Limousine") && !vehicle)
 					{
-						vehicleIndex = (int) 5;
+						vehicleIndex = 5;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.3))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.3))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Small Car") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.3f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.3f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Small Car") && !vehicle)
 					{
-						vehicleIndex = (int) 6;
+						vehicleIndex = 6;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.4))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.4))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Monster Truck") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.4f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.4f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Monster Truck") && !vehicle)
 					{
-						vehicleIndex = (int) 7;
+						vehicleIndex = 7;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.5))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.5))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "3 Wheeler #1") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.5f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.5f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "3 Wheeler #1") && !vehicle)
 					{
-						vehicleIndex = (int) 8;
+						vehicleIndex = 8;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.6))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.6))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "3 Wheeler #2") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.6f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.6f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "3 Wheeler #2") && !vehicle)
 					{
-						vehicleIndex = (int) 9;
+						vehicleIndex = 9;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.7))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.7))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Dragster") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.7f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.7f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Dragster") && !vehicle)
 					{
-						vehicleIndex = (int) 10;
+						vehicleIndex = 10;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.8))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.55, (float) 0.8))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Tank") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.8f)).x, ViewportUtility.NormalViewPos(new Vector2(0.55f, 0.8f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Tank") && !vehicle)
 					{
-						vehicleIndex = (int) 11;
+						vehicleIndex = 11;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.75, (float) 0.3))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.75, (float) 0.3))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.1, (float) 0.05))).y), "Double Bus") && !((bool) vehicle))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.75f, 0.3f)).x, ViewportUtility.NormalViewPos(new Vector2(0.75f, 0.3f)).y, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.1f, 0.05f)).y), "Double Bus") && !vehicle)
 					{
-						vehicleIndex = (int) 12;
+						vehicleIndex = 12;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.5))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.5))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), (!automaticShift) ? "Auto Shift : Off" : "Auto Shift : On"))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.5f)).x, ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.5f)).y, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (!automaticShift) ? "Auto Shift : Off" : "Auto Shift : On"))
 					{
 						automaticShift = !automaticShift;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.6))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), "Boost Type: " + boostType))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.6f)).x, ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.6f)).y, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.05f)).y), "Boost Type: " + boostType))
 					{
 						// Cycles through 0, 1, 2, 3, 4 and then back to 0.
 						boostType = boostType >= 4 ? 0 : boostType + 1;
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.7))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.7))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), (QualitySettings.GetQualityLevel() != 0) ? "Quality: High" : "Quality: Low"))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.7f)).x, ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.7f)).y, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (QualitySettings.GetQualityLevel() != 0) ? "Quality: High" : "Quality: Low"))
 					{
 						// Any non-zero level is shown as High, and clicking it drops to 0. From 0
 						// it goes to 1.
-						QualitySettings.SetQualityLevel((QualitySettings.GetQualityLevel() != 0) ? (int) 0 : (int) 1);
+						QualitySettings.SetQualityLevel((QualitySettings.GetQualityLevel() != 0) ? 0 : 1);
 					}
-				if (GUI.Button(new Rect((ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.8))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.02, (float) 0.8))).y, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.04))).x, (ViewportUtility.NormalViewPos(new Vector2((float) 0.15, (float) 0.05))).y), (!metricUnits) ? "Units: Imperial" : "Units: Metric"))
+				if (GUI.Button(new Rect(ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.8f)).x, ViewportUtility.NormalViewPos(new Vector2(0.02f, 0.8f)).y, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.04f)).x, ViewportUtility.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (!metricUnits) ? "Units: Imperial" : "Units: Metric"))
 					{
 						// Toggles the static directly. useMetricUnits was copied only once in
 						// Start and is not changed here.
@@ -402,9 +401,9 @@ public class ControlScript : MonoBehaviour
 					}
 				// Once a vehicle is set, the outer check skips this block, so the choice spawns
 				// only one vehicle.
-				if (vehicleIndex != (int) -1)
+				if (vehicleIndex != -1)
 					{
-						vehicle = (GameObject) vehicles[vehicleIndex];
+						vehicle = vehicles[vehicleIndex];
 						// Unlike wait(), this spawns at spawnPointSet rather than at START.
 						// spawnRotation must be a non-zero direction for LookRotation.
 						newVehicle = (GameObject) Instantiate(vehicle, spawnPointSet, Quaternion.LookRotation(spawnRotation, Vector3.up));
@@ -414,37 +413,33 @@ public class ControlScript : MonoBehaviour
 							{
 								if (boostType == 2)
 									{
-										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 5, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
-										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max((float) 0.8, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
+										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(5, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max(0.8f, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
 									}
 								if (boostType == 3)
 									{
-										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
 									}
 								if (boostType == 4)
 									{
-										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max((float) 3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
-										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max((float) 2, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
+										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate = Mathf.Max(3, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostBurnRate);
+										((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower = Mathf.Max(2, ((VehicleParent) newVehicle.GetComponent(typeof(VehicleParent))).boostPower);
 									}
 							}
 						((CameraScript) cam.GetComponent(typeof(CameraScript))).target = newVehicle.transform;
 						((CameraScript) cam.GetComponent(typeof(CameraScript))).Start();
-						if (((bool) hud) && !noHud)
+						if (hud && !noHud)
 							{
 								hud.gameObject.SetActive(true);
 								((HUDScript) hud.GetComponent(typeof(HUDScript))).target = newVehicle.transform;
 								((HUDScript) hud.GetComponent(typeof(HUDScript))).Start();
 							}
-						if (((bool) title))
+						if (title)
 							{
 								title.SetActive(false);
 							}
 					}
 			}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
 
@@ -460,12 +455,6 @@ public class ViewportUtility : MonoBehaviour
 	/// </summary>
 	public static Vector2 NormalViewPos(Vector2 pos)
 	{
-		Vector2 coord = default(Vector2);
-		coord = new Vector2(pos.x * Screen.width, pos.y * Screen.height);
-		return coord;
-	}
-
-	public virtual void Main()
-	{
+		return new Vector2(pos.x * Screen.width, pos.y * Screen.height);
 	}
 }
