@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = System.Object;
 
 [Serializable]
 public class WheelEnhance : MonoBehaviour
@@ -17,7 +16,7 @@ public class WheelEnhance : MonoBehaviour
     /// <summary>
     /// Reapplies the sideways friction once grip and wideFric have their values.
     /// </summary>
-    public new virtual void Start()
+    public virtual void Start()
     {
         mat.dynamicFriction2 = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
         mat.staticFriction2 = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
@@ -27,20 +26,20 @@ public class WheelEnhance : MonoBehaviour
     /// Each physics step, copies steer and camber from the parent wheel collider and picks friction
     /// from brake input.
     /// </summary>
-    public new virtual void FixedUpdate()
+    public virtual void FixedUpdate()
     {
-        float steerAngle = ((UnityEngine.WheelCollider)transform.parent.GetComponent(typeof(UnityEngine.WheelCollider))).steerAngle;
-        UnityEngine.Vector3 steerEuler = transform.localEulerAngles;
+        float steerAngle = ((WheelCollider)transform.parent.GetComponent(typeof(WheelCollider))).steerAngle;
+        Vector3 steerEuler = transform.localEulerAngles;
         steerEuler.y = steerAngle;
         // Written back before camber so the second read of localEulerAngles keeps the new steer
         // angle.
         transform.localEulerAngles = steerEuler;
         float camber = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).camber;
-        UnityEngine.Vector3 camberEuler = transform.localEulerAngles;
+        Vector3 camberEuler = transform.localEulerAngles;
         camberEuler.z = camber;
         transform.localEulerAngles = camberEuler;
         // Handbrake takes priority over the manual brake.
-        if ((((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).ebrake && UnityEngine.Input.GetButton(ControlScript.ebrakeButtonStatic)))
+        if ((((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).ebrake && Input.GetButton(ControlScript.ebrakeButtonStatic)))
         {
             mat.dynamicFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
             mat.staticFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
@@ -48,11 +47,11 @@ public class WheelEnhance : MonoBehaviour
             // skid.
             mat.frictionCombine = PhysicMaterialCombine.Average;
         }
-        else if ((!((VehicleParent)car.GetComponent(typeof(VehicleParent))).autoShift && UnityEngine.Input.GetAxis(ControlScript.brakeAxisStatic) > 0))
+        else if ((!((VehicleParent)car.GetComponent(typeof(VehicleParent))).autoShift && Input.GetAxis(ControlScript.brakeAxisStatic) > 0))
         {
             // Friction scales with pedal travel, e.g. grip 1, wideFric 2 and brake 0.5 give 0.3.
-            mat.dynamicFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.3f * UnityEngine.Input.GetAxis(ControlScript.brakeAxisStatic);
-            mat.staticFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.3f * UnityEngine.Input.GetAxis(ControlScript.brakeAxisStatic);
+            mat.dynamicFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.3f * Input.GetAxis(ControlScript.brakeAxisStatic);
+            mat.staticFriction = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.3f * Input.GetAxis(ControlScript.brakeAxisStatic);
             mat.frictionCombine = PhysicMaterialCombine.Average;
         }
         else
@@ -68,15 +67,15 @@ public class WheelEnhance : MonoBehaviour
     /// <summary>
     /// Builds this wheel's own material, so friction changes affect no other collider.
     /// </summary>
-    public new virtual void Awake()
+    public virtual void Awake()
     {
         mat = new PhysicMaterial();
         // The second friction set acts along local right, the wheel's sideways axis.
-        mat.frictionDirection2 = UnityEngine.Vector3.right;
+        mat.frictionDirection2 = Vector3.right;
         mat.dynamicFriction2 = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
         mat.staticFriction2 = ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).grip * ((CarWheelColScript)transform.parent.GetComponent(typeof(CarWheelColScript))).wideFric * 0.5f;
         mat.bounciness = 0.5f;
         mat.bounceCombine = PhysicMaterialCombine.Average;
-        ((UnityEngine.CapsuleCollider)GetComponent(typeof(CapsuleCollider))).material = mat;
+        ((CapsuleCollider)GetComponent(typeof(CapsuleCollider))).material = mat;
     }
 }

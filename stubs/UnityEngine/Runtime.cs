@@ -167,8 +167,3 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 }
-
-namespace UnityEngine.Events
-{
-	public delegate void UnityAction();
-}
