@@ -31,8 +31,6 @@ public class MenuCreator : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		bool sound = true;
-
 		if (GameManager.controltype == 1) {
 			((EasyFontTextMesh)GameObject.Find("Control").GetComponent(typeof (EasyFontTextMesh))).Text = "Control: Touch";
 		}
@@ -51,7 +49,7 @@ public class MenuCreator : MonoBehaviour
 			}
 		}
 
-		if (GameManager.Sound == sound) {
+		if (GameManager.Sound) {
 			((EasyFontTextMesh)GameObject.Find("Sound").GetComponent(typeof (EasyFontTextMesh))).Text = "Sound: ON";
 		}
 		else {
@@ -78,7 +76,6 @@ public class MenuCreator : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		bool sound = true;
 		money.Text = string.Empty + GameManager.money + "$";
 		if (Application.loadedLevelName == "CarSelect") {
 			// page indexes costcar and igotcar directly, so pagecount must stay below the length
@@ -99,7 +96,7 @@ public class MenuCreator : MonoBehaviour
 
 			// This test runs after the ownership branch above, so buy is shown only when the item
 			// is locked and affordable; an owned item already has buy hidden and it stays hidden.
-			if (GameManager.costcar[page] <= GameManager.money && buy.gameObject.activeSelf == sound) {
+			if (GameManager.costcar[page] <= GameManager.money && buy.gameObject.activeSelf) {
 				buy.gameObject.SetActive(true);
 			}
 			else {
@@ -119,7 +116,7 @@ public class MenuCreator : MonoBehaviour
 				buy.gameObject.SetActive(true);
 			}
 
-			if (GameManager.costlvl[page] <= GameManager.money && buy.gameObject.activeSelf == sound) {
+			if (GameManager.costlvl[page] <= GameManager.money && buy.gameObject.activeSelf) {
 				buy.gameObject.SetActive(true);
 			}
 			else {
@@ -145,8 +142,7 @@ public class MenuCreator : MonoBehaviour
 			// with 5 columns, buttons 0-4 sit on row 0 and 5-9 on row 1, each row hauteurBT lower
 			// than the last.
 			float v = by - (hauteurBT * Mathf.RoundToInt(i / colMax));
-			GameObject new_BT = null;
-			new_BT = (GameObject)Instantiate(Resources.Load("BtContainer"), new Vector3(h, v, 0), Quaternion.identity);
+			GameObject new_BT = (GameObject)Instantiate(Resources.Load("BtContainer"), new Vector3(h, v, 0), Quaternion.identity);
 			// The page argument offsets the names, so the second grid (page 10) yields buttons
 			// "11" to "20" after the first grid's "1" to "10".
 			var name = i + 1 + page;
@@ -177,18 +173,17 @@ public class MenuCreator : MonoBehaviour
 				child.gameObject.SetActive(false);
 			}
 
-			var PrefabAKill = GameObject.Find(s_name + "/BtBase");
+			var btBase = GameObject.Find(s_name + "/BtBase");
 			// Renaming BtBase to the level number lets a touch on the base report the same numeric
 			// name as its container.
-			PrefabAKill.name = s_name;
+			btBase.name = s_name;
 			child.text = GameManager.levelscore[(int)(name - 1)].ToString();
 		}
 	}
 
 	public virtual void On_SwipeEnd(Gesture gesture)
 	{
-		bool getInput = true;
-		if (ready == getInput) {
+		if (ready) {
 			Debug.Log(string.Empty + gesture.swipe);
 			if (gesture.swipe.ToString() == "Left") {
 				// Swiping left is allowed only while page is below pagecount, and swiping right
@@ -198,7 +193,7 @@ public class MenuCreator : MonoBehaviour
 					// time wait() spends before it sets ready again.
 					iTween.MoveTo(gameObject,
 				              iTween.Hash("x",
-				                       (((GameObject)gameObject).transform.position.x + 100),
+				                       (gameObject.transform.position.x + 100),
 				                       "y",
 				                       20,
 				                       "z",
@@ -222,7 +217,7 @@ public class MenuCreator : MonoBehaviour
 				if (gesture.swipe.ToString() == "Right" && page != 0) {
 					iTween.MoveTo(gameObject,
 				              iTween.Hash("x",
-				                       (((GameObject)gameObject).transform.position.x - 100),
+				                       (gameObject.transform.position.x - 100),
 				                       "y",
 				                       20,
 				                       "z",
@@ -245,13 +240,12 @@ public class MenuCreator : MonoBehaviour
 
 	public virtual void On_TouchStart(Gesture gesture)
 	{
-		bool getInput = true;
-		if (gesture.pickObject != null && ready == getInput) {
+		if (gesture.pickObject != null && ready) {
 			// The arrow buttons do not check page themselves; they depend on wait() hiding gauche
 			// on page 0 and droite on the last page.
 			if (gesture.pickObject.name == "droite") {
 				iTween.MoveTo(gameObject,
-			              iTween.Hash("x", (((GameObject)gameObject).transform.position.x + 100), "y", 20, "z", 0, "delay", 0, "time", 1, "looptype", "none", "easetype", "EaseInOutBack"));
+			              iTween.Hash("x", (gameObject.transform.position.x + 100), "y", 20, "z", 0, "delay", 0, "time", 1, "looptype", "none", "easetype", "EaseInOutBack"));
 				page += 1;
 				ready = false;
 				StartCoroutine(wait());
@@ -260,7 +254,7 @@ public class MenuCreator : MonoBehaviour
 				if (gesture.pickObject.name == "gauche") {
 					iTween.MoveTo(gameObject,
 				              iTween.Hash("x",
-				                       (((GameObject)gameObject).transform.position.x - 100),
+				                       (gameObject.transform.position.x - 100),
 				                       "y",
 				                       20,
 				                       "z",
@@ -328,7 +322,7 @@ public class MenuCreator : MonoBehaviour
 								else {
 									if (gesture.pickObject.name == "Sound") {
 										GameManager.option_sound();
-										if (GameManager.Sound == getInput) {
+										if (GameManager.Sound) {
 											((EasyFontTextMesh)gesture.pickObject.gameObject.GetComponent(typeof (EasyFontTextMesh))).Text = "Sound: ON";
 										}
 										else {
@@ -342,7 +336,7 @@ public class MenuCreator : MonoBehaviour
 												GameManager.incar = page;
 												// While this device is the server in a multiplayer
 												// game, Start does nothing at all here.
-												if (GameManager.iamserver == getInput && GameManager.multi == getInput) {
+												if (GameManager.iamserver && GameManager.multi) {
 												}
 												else {
 													// The camera moves out of view and the menu buttons
@@ -360,7 +354,7 @@ public class MenuCreator : MonoBehaviour
 												}
 											}
 											else {
-												if (GameManager.multi == getInput) {
+												if (GameManager.multi) {
 												}
 												else {
 													Camera.main.gameObject.transform.position = new Vector3(-100, 0, 0);
@@ -392,7 +386,6 @@ public class MenuCreator : MonoBehaviour
 												Destroy(delete[i]);
 											}
 
-											GameManager.inlevel = page;
 											GameManager.inlevel = int.Parse(gesture.pickObject.name) - 1;
 											Application.LoadLevel("level" + gesture.pickObject.name);
 										}
@@ -544,18 +537,17 @@ public class Pad : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		bool back = true;
 		float inputTiltAngle = 0;
 		if (Input.acceleration != Vector3.zero) {
-			if (forward == back) {
-				// This turns the device's gravity vector into a roll angle in degrees (57.29578 is
+			if (forward) {
+				// This turns the device's gravity vector into a roll angle in degrees (Mathf.Rad2Deg is
 				// 180/π); while the device reports no acceleration, the angle stays at 0, which
 				// means straight ahead.
-				inputTiltAngle = Mathf.Atan2(Input.acceleration.x, -Input.acceleration.y) * 57.29578f + centreAngleOffset;
+				inputTiltAngle = Mathf.Atan2(Input.acceleration.x, -Input.acceleration.y) * Mathf.Rad2Deg + centreAngleOffset;
 			}
 			else {
 				if (forward == false) {
-					inputTiltAngle = Mathf.Atan2(Input.acceleration.x, -Input.acceleration.y) * 57.29578f + centreAngleOffset;
+					inputTiltAngle = Mathf.Atan2(Input.acceleration.x, -Input.acceleration.y) * Mathf.Rad2Deg + centreAngleOffset;
 				}
 			}
 		}
@@ -568,7 +560,7 @@ public class Pad : MonoBehaviour
 		}
 
 		// crash() is called on every frame while crashing stays true; it ends the round once.
-		if (vehicule != null && vehicule.crashing == back) {
+		if (vehicule != null && vehicule.crashing) {
 			crash();
 		}
 
@@ -578,7 +570,7 @@ public class Pad : MonoBehaviour
 		}
 
 		if (Application.loadedLevelName != "Menu" && Application.loadedLevelName != "CarSelect" && Application.loadedLevelName != "LevelSelect") {
-			if (Input.GetKeyDown(KeyCode.Escape) == back && Ready == back) {
+			if (Input.GetKeyDown(KeyCode.Escape) && Ready) {
 				Debug.Log("pause");
 				Menuend.SetActive(!Menuend.activeSelf);
 				Menucontrol.SetActive(!Menucontrol.activeSelf);
