@@ -4,9 +4,6 @@ using Object = UnityEngine.Object;
 
 
 
-///<summary>
-///MenuCreator
-///</summary>
 [System.Serializable]
 public class MenuCreator : MonoBehaviour
 {
@@ -423,9 +420,6 @@ public class MenuCreator : MonoBehaviour
 		ready = true;
 	}
 }
-///<summary>
-///Pad
-///</summary>
 [System.Serializable]
 public class Pad : MonoBehaviour
 {
@@ -728,9 +722,6 @@ public class dontdestroy : MonoBehaviour
 	public virtual void Awake()
 	=> DontDestroyOnLoad(gameObject);
 }
-///<summary>
-///auto
-///</summary>
 [System.Serializable]
 public class auto : MonoBehaviour
 {
@@ -765,9 +756,6 @@ public class auto : MonoBehaviour
 		}
 	}
 }
-///<summary>
-///checkAutoIn
-///</summary>
 [System.Serializable]
 public class checkAutoIn : MonoBehaviour
 {
@@ -803,9 +791,6 @@ public class checkAutoIn : MonoBehaviour
 		}
 	}
 }
-///<summary>
-///checkhit
-///</summary>
 [System.Serializable]
 public class checkhit : MonoBehaviour
 {
@@ -843,9 +828,6 @@ public class checkhit : MonoBehaviour
 		}
 	}
 }
-///<summary>
-///flechelookat
-///</summary>
 [System.Serializable]
 public class flechelookat : MonoBehaviour
 {
