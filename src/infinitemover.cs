@@ -332,21 +332,21 @@ public class infinitemover : MonoBehaviour
 		if(Bike != null)
 		{
 			// Only x, and z while moveonz is set, follow the bike; y stays fixed.
-			float y = Bike.transform.position.x;
+			float x = Bike.transform.position.x;
 			
-			Vector3 posY = this.transform.position;
+			Vector3 posX = this.transform.position;
 					
-			posY.x = y;
+			posX.x = x;
 					
-			this.transform.position = posY;
+			this.transform.position = posX;
 			
 			if(moveonz == true)
 			{
-				float x = Bike.transform.position.z;
+				float z = Bike.transform.position.z;
 						
 				Vector3 pos = this.transform.position;
 						
-				pos.z = x;
+				pos.z = z;
 						
 				this.transform.position = pos;
 			}
