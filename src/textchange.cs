@@ -16,33 +16,30 @@ public class textchange : MonoBehaviour {
 	/// </summary>
 	void OnDrawGizmos ()
 	{
-		int compteur = 1;
-		GameObject[] gos = null;
-		
 		// FindObjectsOfTypeAll also returns inactive objects and assets such as prefabs, so they
 		// are restyled too.
-		gos = UnityEngine.Object.FindObjectsOfTypeAll(typeof(GameObject)) as GameObject[];
+		GameObject[] gos = UnityEngine.Object.FindObjectsOfTypeAll(typeof(GameObject)) as GameObject[];
 		
 		foreach (GameObject go in gos)
 		{
 			if (go.GetComponent (typeof(EasyFontTextMesh)) != null)
 			{
 				
-				EasyFontTextMesh testeur2 = go.GetComponent (typeof(EasyFontTextMesh)) as EasyFontTextMesh;
+				EasyFontTextMesh textMesh = go.GetComponent (typeof(EasyFontTextMesh)) as EasyFontTextMesh;
 				
-				testeur2.FontColorTop = c1;
-				testeur2.FontColorBottom = c2;
-				testeur2.ShadowColor = shad1;
-				testeur2.OutlineColor = drop;
+				textMesh.FontColorTop = c1;
+				textMesh.FontColorBottom = c2;
+				textMesh.ShadowColor = shad1;
+				textMesh.OutlineColor = drop;
 				
 				Debug.Log ("ok o go");
 				
-				testeur2.FontType = fon;
+				textMesh.FontType = fon;
 				
 				// The outline width is always 0.2, no matter what dist holds.
-				testeur2.OutLineWidth = 0.2f;
+				textMesh.OutLineWidth = 0.2f;
 				
-				testeur2.updateAlwaysOnEnable = true;
+				textMesh.updateAlwaysOnEnable = true;
 				
 				
 			}
